@@ -1,0 +1,6 @@
+namespace MiveTia;
+
+internal static class ApplicationConfiguration
+{
+    public static void Initialize() => Application.EnableVisualStyles();
+}
